@@ -31,12 +31,29 @@ public class CameraController : MonoBehaviour
         // If there are two touches on the device...
         if (Input.touchCount == 2)
         {
-            // ... check if one of the touches began, then zooom
+            // ... note where they begin, then zoom as they move
             var touch1 = Input.GetTouch(0);
             var touch2 = Input.GetTouch(1);
             if (touch1.phase == TouchPhase.Began || touch2.phase == TouchPhase.Began)
             {
+                oldPosition1 = touch1.position;
+                oldPosition2 = touch2.position;
+            }
+            else if (touch1.phase == TouchPhase.Moved || touch2.phase == TouchPhase.Moved)
+            {
                 ScaleCamera();
+            }
+        }
+        else if (Input.touchCount == 1)
+        {
+            var touch = Input.GetTouch(0);
+            if (touch.phase == TouchPhase.Began)
+            {
+                lastSingleTouchPosition = touch.position;
+            }
+            else if (touch.phase == TouchPhase.Moved)
+            {
+                MoveCamera(touch.position);
             }
         }
     }
