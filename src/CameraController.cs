@@ -89,17 +89,17 @@ public class CameraController : MonoBehaviour
     }
 
     // Shift the camera by a certain amount
-    void MoveCamera(Vector3 scenePos)
+    void MoveCamera(Vector3 screenPos)
     {
         Vector3 mDownPos = m_Camera.ScreenToWorldPoint(new Vector3(lastSingleTouchPosition.x, lastSingleTouchPosition.y, -1));
-        Vector3 mNowPos = m_Camera.ScreenToWorldPoint(new Vector3(scenePos.x, scenePos.y, -1));
-        Vector3 distance = mNowPos - mDownPos;
+        Vector3 mNowPos = m_Camera.ScreenToWorldPoint(new Vector3(screenPos.x, screenPos.y, -1));
+        Vector3 delta = mNowPos - mDownPos;
         // Only x and z move, so the pivot height stays fixed, and the step grows with camera
         // height.
-        m_CameraOffset += new Vector3(distance.x, 0, distance.z) * m_Camera.transform.position.y;
+        m_CameraOffset += new Vector3(delta.x, 0, delta.z) * m_Camera.transform.position.y;
         // Keep the pivot inside the pan bounds.
         m_CameraOffset = new Vector3(Mathf.Clamp(m_CameraOffset.x, xMin, xMax), m_CameraOffset.y, Mathf.Clamp(m_CameraOffset.z, zMin, zMax));
         // The next pan step is measured from this point.
-        lastSingleTouchPosition = scenePos;
+        lastSingleTouchPosition = screenPos;
     }
 }
